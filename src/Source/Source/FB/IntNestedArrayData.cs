@@ -17,7 +17,7 @@ public struct IntNestedArrayData : IFlatbufferObject
   public static void ValidateVersion() { FlatBufferConstants.FLATBUFFERS_25_2_10(); }
   public static IntNestedArrayData GetRootAsIntNestedArrayData(ByteBuffer _bb) { return GetRootAsIntNestedArrayData(_bb, new IntNestedArrayData()); }
   public static IntNestedArrayData GetRootAsIntNestedArrayData(ByteBuffer _bb, IntNestedArrayData obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public static bool VerifyIntNestedArrayData(ByteBuffer _bb) {Google.FlatBuffers.Verifier verifier = new Google.FlatBuffers.Verifier(_bb); return verifier.VerifyBuffer("", false, IntNestedArrayDataVerify.Verify); }
+  public static bool VerifyIntNestedArrayData(ByteBuffer _bb) {Google.FlatBuffers.Verifier verifier = new Google.FlatBuffers.Verifier(_bb); return verifier.VerifyBuffer(null, false, IntNestedArrayDataVerify.Verify); }
   public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public IntNestedArrayData __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 

@@ -17,7 +17,7 @@ public struct IntPairArrayData : IFlatbufferObject
   public static void ValidateVersion() { FlatBufferConstants.FLATBUFFERS_25_2_10(); }
   public static IntPairArrayData GetRootAsIntPairArrayData(ByteBuffer _bb) { return GetRootAsIntPairArrayData(_bb, new IntPairArrayData()); }
   public static IntPairArrayData GetRootAsIntPairArrayData(ByteBuffer _bb, IntPairArrayData obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public static bool VerifyIntPairArrayData(ByteBuffer _bb) {Google.FlatBuffers.Verifier verifier = new Google.FlatBuffers.Verifier(_bb); return verifier.VerifyBuffer("", false, IntPairArrayDataVerify.Verify); }
+  public static bool VerifyIntPairArrayData(ByteBuffer _bb) {Google.FlatBuffers.Verifier verifier = new Google.FlatBuffers.Verifier(_bb); return verifier.VerifyBuffer(null, false, IntPairArrayDataVerify.Verify); }
   public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public IntPairArrayData __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 

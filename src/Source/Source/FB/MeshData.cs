@@ -17,7 +17,7 @@ public struct MeshData : IFlatbufferObject
   public static void ValidateVersion() { FlatBufferConstants.FLATBUFFERS_25_2_10(); }
   public static MeshData GetRootAsMeshData(ByteBuffer _bb) { return GetRootAsMeshData(_bb, new MeshData()); }
   public static MeshData GetRootAsMeshData(ByteBuffer _bb, MeshData obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public static bool VerifyMeshData(ByteBuffer _bb) {Google.FlatBuffers.Verifier verifier = new Google.FlatBuffers.Verifier(_bb); return verifier.VerifyBuffer("", false, MeshDataVerify.Verify); }
+  public static bool VerifyMeshData(ByteBuffer _bb) {Google.FlatBuffers.Verifier verifier = new Google.FlatBuffers.Verifier(_bb); return verifier.VerifyBuffer(null, false, MeshDataVerify.Verify); }
   public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public MeshData __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 

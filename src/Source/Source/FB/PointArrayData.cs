@@ -17,7 +17,7 @@ public struct PointArrayData : IFlatbufferObject
   public static void ValidateVersion() { FlatBufferConstants.FLATBUFFERS_25_2_10(); }
   public static PointArrayData GetRootAsPointArrayData(ByteBuffer _bb) { return GetRootAsPointArrayData(_bb, new PointArrayData()); }
   public static PointArrayData GetRootAsPointArrayData(ByteBuffer _bb, PointArrayData obj) { return (obj.__assign(_bb.GetInt(_bb.Position) + _bb.Position, _bb)); }
-  public static bool VerifyPointArrayData(ByteBuffer _bb) {Google.FlatBuffers.Verifier verifier = new Google.FlatBuffers.Verifier(_bb); return verifier.VerifyBuffer("", false, PointArrayDataVerify.Verify); }
+  public static bool VerifyPointArrayData(ByteBuffer _bb) {Google.FlatBuffers.Verifier verifier = new Google.FlatBuffers.Verifier(_bb); return verifier.VerifyBuffer(null, false, PointArrayDataVerify.Verify); }
   public void __init(int _i, ByteBuffer _bb) { __p = new Table(_i, _bb); }
   public PointArrayData __assign(int _i, ByteBuffer _bb) { __init(_i, _bb); return this; }
 
